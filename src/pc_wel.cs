@@ -53,7 +53,7 @@ public class pc_wel : MonoBehaviour {
 			mail2.To.Add("owner@studio.example");
 			
 			
-			SmtpClient smtp2 = new SmtpClient("smtp.mailgun.org");
+			SmtpClient smtp2 = new SmtpClient(System.Environment.GetEnvironmentVariable("SMTP_HOST") ?? "smtp.mailgun.org");
 			smtp2.Port = 587;    //465 or 587
 			
             mail2.Subject = "New User Flight Simulator" + topic;
@@ -71,7 +71,7 @@ public class pc_wel : MonoBehaviour {
             mail3.To.Add(p_mail);
 
 
-            SmtpClient smtp3 = new SmtpClient("smtp.mailgun.org");
+            SmtpClient smtp3 = new SmtpClient(System.Environment.GetEnvironmentVariable("SMTP_HOST") ?? "smtp.mailgun.org");
             smtp3.Port = 587;    //465 or 587
 
             mail3.Subject = "Welcome to 2d flight simulator";

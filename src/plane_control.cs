@@ -163,9 +163,8 @@ public class plane_control : MonoBehaviour
 
     void FixedUpdate()
     {
-        // volume holds 0 to 100 but AudioSource.volume is clamped to 0-1, so any value of 1 or
-        // more plays at full volume.
-        source.volume = volume;
+        // volume holds 0 to 100 and AudioSource.volume takes 0 to 1, so the saved value is scaled.
+        source.volume = volume / 100f;
 
         emergency_time -= Time.deltaTime;
         if(emergency_time <= 0)

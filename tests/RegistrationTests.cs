@@ -1,0 +1,42 @@
+using System;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class RegistrationTests
+{
+    [Fact]
+    public void RegistrationMailsTheOwnerAndThePlayer()
+    {
+        var server = new MailServer();
+        using var stop = new CancellationTokenSource();
+        server.Start(stop.Token);
+        Environment.SetEnvironmentVariable("SMTP_HOST", "localhost");
+        Host.TrustMailServer();
+        var host = Game.New(language: SystemLanguage.German);
+        host.Start();
+        host.Press("setl_lan", 3);
+        host.Press("Start_Game");
+        host.Press("Privacy");
+        Assert.Contains("url: http://studio.example/cond.html", host.Show());
+
+        host.Type("input_name", "Ana");
+        host.Type("input_mail", "ana.example.org");
+        host.Press("SendEmails");
+        Assert.Equal("Please Provide a valid Mail Adress", host.Find<InputField>("input_mail").text);
+        Assert.Empty(server.mails);
+        Assert.Equal(new[] { "pc_wel" }, Game.Loaded());
+
+        host.Type("input_mail", "ana@example.org");
+        host.Press("SendEmails");
+        Assert.Equal("Ana", PlayerPrefs.GetString("player_name"));
+        Assert.Equal(2, server.mails.Count);
+        Assert.Equal("owner@studio.example", server.mails[0].To.ToString());
+        Assert.Equal("ana@example.org Ana  German  French", server.mails[0].TextBody.Trim());
+        Assert.Equal("ana@example.org", server.mails[1].To.ToString());
+        Assert.StartsWith("Dear Ana,", server.mails[1].TextBody);
+        Assert.Equal(new[] { "Menú", "money" }, Game.Loaded());
+        stop.Cancel();
+    }
+}
