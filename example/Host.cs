@@ -128,9 +128,9 @@ public class Host
                 default: Console.Error.WriteLine("Unknown action: " + line); break;
             }
         }
-        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
+        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException || e is NullReferenceException)
         {
-            Console.Error.WriteLine("Cannot read the action: " + line);
+            Console.Error.WriteLine("Cannot do the action here: " + line);
         }
         return !Application.quitting;
     }

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-    public static readonly string[] airports = { "Airport A", "Airport B", "Airport C", "Airport D" };
+    static readonly string[] airports = { "Airport A", "Airport B", "Airport C", "Airport D" };
 
     static readonly Dictionary<string, Color32> colors = new Dictionary<string, Color32>
     {

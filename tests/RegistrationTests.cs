@@ -9,11 +9,20 @@ public class RegistrationTests
     [Fact]
     public void RegistrationMailsTheOwnerAndThePlayer()
     {
+        Environment.SetEnvironmentVariable("SMTP_HOST", "localhost");
+        Host.TrustMailServer();
+        var down = Game.New();
+        down.Start();
+        down.Press("Start_Game");
+        down.Type("input_mail", "ana@example.org");
+        down.Press("SendEmails");
+        Assert.Equal(new[] { "pc_wel", "loading" }, Game.Loaded());
+        down.Press("Er");
+        Assert.Contains("url: https://forms.example/error-report", down.Show());
+
         var server = new MailServer();
         using var stop = new CancellationTokenSource();
         server.Start(stop.Token);
-        Environment.SetEnvironmentVariable("SMTP_HOST", "localhost");
-        Host.TrustMailServer();
         var host = Game.New(language: SystemLanguage.German);
         host.Start();
         host.Press("setl_lan", 3);

@@ -32,10 +32,6 @@ namespace UnityEngine.SceneManagement
             pending.Clear();
             foreach (var (name, mode) in work)
             {
-                if (mode == LoadSceneMode.Single)
-                {
-                    Unload(loaded.ToList());
-                }
                 if (mode == null)
                 {
                     Unload(loaded.Where(s => s.name == name).TakeLast(1).ToList());
@@ -46,6 +42,10 @@ namespace UnityEngine.SceneManagement
                 }
                 else
                 {
+                    if (mode == LoadSceneMode.Single)
+                    {
+                        Unload(loaded.ToList());
+                    }
                     // The builder makes the objects and sets their fields; Awake follows once all are there.
                     building = new Scene { name = name };
                     Engine.Guard(build);
