@@ -39,8 +39,8 @@ public class Host
     /// <summary>A button's click: its public method, on the topmost loaded scene that has it.</summary>
     public void Press(string method, int? argument = null)
     {
-        var script = SceneManager.loaded.AsEnumerable().Reverse().SelectMany(s => s.objects).Where(o => o.activeInHierarchy)
-            .SelectMany(o => o.GetComponents<MonoBehaviour>()).FirstOrDefault(b => b.GetType().GetMethod(method) != null);
+        var script = Engine.Objects().Reverse().SelectMany(o => o.GetComponents<MonoBehaviour>())
+            .FirstOrDefault(b => b.GetType().GetMethod(method) != null);
         if (script == null)
         {
             Console.Error.WriteLine("No button calls " + method + " here.");

@@ -47,9 +47,13 @@ namespace UnityEngine
             {
                 float dt = Time.deltaTime;
                 body.velocity = (body.velocity + gravity * (body.gravityScale * dt)) * (1 / (1 + body.drag * dt));
-                body.transform.position = body.transform.position + (Vector3)(body.velocity * dt);
+                body.transform.position += (Vector3)(body.velocity * dt);
                 var own = body.GetComponent<Collider2D>();
-                foreach (var other in colliders.Where(c => own != null && c.gameObject != body.gameObject))
+                if (own == null)
+                {
+                    continue;
+                }
+                foreach (var other in colliders.Where(c => c.gameObject != body.gameObject))
                 {
                     Vector3 a = body.transform.position + (Vector3)own.offset, b = other.transform.position + (Vector3)other.offset;
                     float dx = (own.size.x + other.size.x) / 2 - Math.Abs(a.x - b.x);
