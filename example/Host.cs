@@ -13,10 +13,20 @@ public class Host
 {
     public const string FullProduct = "2D Flight Simulator";
 
-    /// <summary>A new run of the game; the seed fixes the random picks (the emergency roll among them).</summary>
-    public Host(string productName = FullProduct, SystemLanguage language = SystemLanguage.English, int seed = 1)
+    readonly string prefs;
+
+    /// <summary>
+    /// A new run of the game; the seed fixes the random picks (the emergency roll among them). The
+    /// saved settings are read from the prefs file when there is one.
+    /// </summary>
+    public Host(string productName = FullProduct, SystemLanguage language = SystemLanguage.English, int seed = 1, string prefs = null)
     {
         Engine.Reset();
+        this.prefs = prefs;
+        if (File.Exists(prefs))
+        {
+            PlayerPrefs.Load(prefs);
+        }
         Scenes.Register();
         Application.productName = productName;
         Application.version = "1.0";
@@ -30,15 +40,34 @@ public class Host
         Settle();
     }
 
+    /// <summary>The game ends: the saved settings are written to the prefs file, if one was given.</summary>
+    public void End()
+    {
+        if (prefs != null)
+        {
+            PlayerPrefs.Save(prefs);
+        }
+    }
+
     /// <summary>Runs frames until one loads no scene, so that chains of loads finish.</summary>
     void Settle()
     {
         for (int i = 0; i < 20 && Engine.Frame(); i++) { }
     }
 
-    /// <summary>A button's click: its public method, on the topmost loaded scene that has it.</summary>
+    /// <summary>
+    /// A button's click: its public method, on the topmost loaded scene that has it. A click whose
+    /// buttons are all hidden can't be made.
+    /// </summary>
     public void Press(string method, int? argument = null)
     {
+        var buttons = SceneManager.loaded.SelectMany(s => s.objects).SelectMany(o => o.GetComponents<Click>())
+            .Where(c => c.method == method && c.argument == argument).ToList();
+        if (buttons.Count > 0 && !buttons.Any(c => c.gameObject.activeInHierarchy))
+        {
+            Console.Error.WriteLine("The button that calls " + method + (argument == null ? "" : " " + argument) + " is hidden.");
+            return;
+        }
         var script = Engine.Objects().Reverse().SelectMany(o => o.GetComponents<MonoBehaviour>())
             .FirstOrDefault(b => b.GetType().GetMethod(method) != null);
         if (script == null)
@@ -85,7 +114,7 @@ public class Host
     public T Find<T>(string name = null) where T : Component =>
         Engine.Objects().Where(o => name == null || o.name == name).SelectMany(o => o.GetComponents<T>()).LastOrDefault();
 
-    /// <summary>What the screen shows: the loaded scenes, each active text and field, any URL opened.</summary>
+    /// <summary>What the screen shows: the loaded scenes, each active text, field and slider, any URL opened.</summary>
     public string Show()
     {
         var screen = new StringBuilder();
@@ -94,7 +123,7 @@ public class Host
             screen.AppendLine("[" + scene.name + "]");
             foreach (var o in scene.objects.Where(o => o.activeInHierarchy))
             {
-                string text = o.GetComponent<Text>()?.text ?? o.GetComponent<InputField>()?.text;
+                string text = o.GetComponent<Text>()?.text ?? o.GetComponent<InputField>()?.text ?? o.GetComponent<Slider>()?.value.ToString();
                 if (!string.IsNullOrEmpty(text))
                 {
                     screen.AppendLine("  " + o.name + ": " + text);
@@ -145,4 +174,11 @@ public class Host
             errors == SslPolicyErrors.None || File.Exists(MailServer.CertificatePath)
             && certificate.GetCertHashString() == System.Security.Cryptography.X509Certificates.X509CertificateLoader.LoadCertificateFromFile(MailServer.CertificatePath).GetCertHashString();
     }
+}
+
+/// <summary>The click that an editor's button holds: the public method it calls, with its int argument.</summary>
+public class Click : Component
+{
+    public string method;
+    public int? argument;
 }

@@ -54,19 +54,28 @@ public static class Scenes
         });
         Scene("choose_fly", () =>
         {
-            Add<choose_fly>("choose_fly").max_num = 3;
+            var choice = Add<choose_fly>("choose_fly");
+            choice.max_num = 3;
+            for (int i = 0; i < choice.starting.Length; i++)
+            {
+                choice.starting[i] = Button("starting " + i, "empieza", i);
+                choice.ending[i] = Button("ending " + i, "acaba", i);
+            }
+            choice.cont = Button("cont", "Advance");
             Labels(14, 15, 16, 17, 19);
         });
         Scene("question", () => Add<question>("question").airports = Asset("airports.txt"));
         Scene("Choose Plane", () =>
         {
             // The planes start hidden; plane_select shows the unlocked ones.
-            var planes = Add<plane_select>("plane_select").but;
+            var select = Add<plane_select>("plane_select");
+            var planes = select.but;
             for (int i = 0; i < planes.Length; i++)
             {
-                planes[i] = Button("but " + i);
+                planes[i] = Button("but " + i, "Unlock", i);
                 planes[i].SetActive(false);
             }
+            select.next = Button("next", "next_scene");
             Labels(18, 19, 20, 21);
         });
         Scene("fly", Fly);
@@ -104,6 +113,10 @@ public static class Scenes
         pilot.pc_ldgear = Label(23);
         pilot.pc_flaps = Label(24);
         pilot.pc_rev = Label(27);
+        // The touch buttons, which keyboard play hides.
+        pilot.bot__up = Button("bot__up", "Sube_av");
+        pilot.bot_do = Button("bot_do", "Baja_av");
+        pilot.ld_gear = Button("ld_gear", "Land_gear");
         Labels(25, 26, 32, 33, 34, 35, 36, 37, 38, 39);
         var respawn = Add<respawn_move>("respawn point");
         respawn.Player = plane.transform;
@@ -198,9 +211,16 @@ public static class Scenes
         return type == typeof(GameObject) ? Button(name) : new GameObject(name).AddComponent(type);
     }
 
-    static GameObject Button(string name)
+    /// <summary>A button with its label; the click, when given, is recorded as the editor's button holds it.</summary>
+    static GameObject Button(string name, string click = null, int? argument = null)
     {
         var button = new GameObject(name);
+        if (click != null)
+        {
+            var record = button.AddComponent<Click>();
+            record.method = click;
+            record.argument = argument;
+        }
         new GameObject(name + " label", button.transform).AddComponent<Text>().text = name;
         return button;
     }

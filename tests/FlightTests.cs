@@ -65,7 +65,7 @@ public class FlightTests
         var runway = host.Find<end_map>().transform;
         float far = runway.position.x;
         host.Wait(400);
-                Assert.Contains(" has happened, please land as soon as posible.", host.Show());
+        Assert.Contains(" has happened, please land as soon as posible.", host.Show());
         Assert.Equal(0, PlayerPrefs.GetInt("end_num"));
         Assert.Equal(far / 2, runway.position.x);
         Assert.Equal(new[] { "fly", "emergency" }, Game.Loaded());

@@ -14,10 +14,10 @@ static class Game
     public const string Lite = "2D Flight Simulator - Lite";
 
     /// <summary>A new run of the game, its script log kept off the test output.</summary>
-    public static Host New(string product = Host.FullProduct, SystemLanguage language = SystemLanguage.English, int seed = 1)
+    public static Host New(string product = Host.FullProduct, SystemLanguage language = SystemLanguage.English, int seed = 1, string prefs = null)
     {
         Console.SetError(TextWriter.Null);
-        return new Host(product, language, seed);
+        return new Host(product, language, seed, prefs);
     }
 
     /// <summary>A registered player with this xp, from the language choice to the menu.</summary>
@@ -33,13 +33,20 @@ static class Game
 
     public static Host Fly(int xp = 0, string product = Host.FullProduct, int seed = 1) => ToFly(Menu(xp, product, seed));
 
-    /// <summary>From the menu: departure 0, arrival 1, plane 0.</summary>
-    public static Host ToFly(Host host)
+    /// <summary>From the menu: departure 0, arrival 1, on to the planes.</summary>
+    public static Host ToPlanes(Host host)
     {
         host.Press("Play");
         host.Press("empieza", 0);
         host.Press("acaba", 1);
         host.Press("Advance");
+        return host;
+    }
+
+    /// <summary>From the menu: departure 0, arrival 1, plane 0.</summary>
+    public static Host ToFly(Host host)
+    {
+        ToPlanes(host);
         host.Press("Unlock", 0);
         host.Press("next_scene");
         return host;

@@ -101,7 +101,7 @@ public class MenuTests
         host.Start();
         host.Press("Start_Game");
         host.Press("Settings");
-        Assert.Equal(0.4f, host.Find<Slider>().value);
+        Assert.Contains("slider: 0.4\n", host.Show());
         host.Slide(0.756f);
         Assert.Equal(75, PlayerPrefs.GetInt("volume"));
         host.Slide(0.5f);

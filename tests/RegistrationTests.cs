@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
@@ -23,7 +24,8 @@ public class RegistrationTests
         var server = new MailServer();
         using var stop = new CancellationTokenSource();
         server.Start(stop.Token);
-        var host = Game.New(language: SystemLanguage.German);
+        string prefs = Path.GetTempFileName();
+        var host = Game.New(language: SystemLanguage.German, prefs: prefs);
         host.Start();
         host.Press("setl_lan", 3);
         host.Press("Start_Game");
@@ -47,5 +49,12 @@ public class RegistrationTests
         Assert.StartsWith("Dear Ana,", server.mails[1].TextBody);
         Assert.Equal(new[] { "Menú", "money" }, Game.Loaded());
         stop.Cancel();
+
+        // The next launch reads the saved settings and opens on the menu.
+        host.End();
+        Game.New(prefs: prefs).Start();
+        File.Delete(prefs);
+        Assert.Equal(new[] { "Menú", "money" }, Game.Loaded());
+        Assert.Equal("Ana", PlayerPrefs.GetString("player_name"));
     }
 }

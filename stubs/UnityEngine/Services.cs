@@ -1,6 +1,9 @@
 // Stand-in for the Unity engine: time, input, saved settings, the application, screen, camera and log.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -41,7 +44,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Kept in memory for one run of the host.</summary>
+    /// <summary>Kept in memory for one run of the host, unless it loads and saves them to a file.</summary>
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
@@ -53,6 +56,18 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) => prefs[key] = value;
         public static void SetString(string key, string value) => prefs[key] = value;
         public static void DeleteAll() => prefs.Clear();
+
+        /// <summary>Reads a file of saved settings, one "type key value" a line, tab-separated.</summary>
+        public static void Load(string file)
+        {
+            foreach (var line in File.ReadAllLines(file).Select(l => l.Split('\t', 3)))
+            {
+                prefs[line[1]] = Convert.ChangeType(line[2], Type.GetType("System." + line[0]), CultureInfo.InvariantCulture);
+            }
+        }
+
+        public static void Save(string file) =>
+            File.WriteAllLines(file, prefs.Select(p => p.Value.GetType().Name + "\t" + p.Key + "\t" + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
     }
 
     public enum SystemLanguage { Catalan, Chinese, English, French, German, Italian, Japanese, Portuguese, Russian, Spanish }
