@@ -55,6 +55,13 @@ public class choose_fly : MonoBehaviour {
     /// </summary>
     public void empieza(int num)
     {
+        // An arrival already chosen at this airport is dropped, so continue waits for another.
+        if (num == old_end)
+        {
+            ending[num].GetComponentInChildren<Text>().color = black;
+            cont.SetActive(false);
+            old_end = -1;
+        }
         if(old_stg == -1 )
         {
             PlayerPrefs.SetInt("stg_num", num);
@@ -65,10 +72,10 @@ public class choose_fly : MonoBehaviour {
         else
         {
             PlayerPrefs.SetInt("stg_num", num);
-            ending[num].SetActive(false);
             ending[old_stg].SetActive(true);
-            starting[num].GetComponentInChildren<Text>().color = red;
+            ending[num].SetActive(false);
             starting[old_stg].GetComponentInChildren<Text>().color = black;
+            starting[num].GetComponentInChildren<Text>().color = red;
             old_stg = num;
         }
 
@@ -92,8 +99,8 @@ public class choose_fly : MonoBehaviour {
         else
         {
             PlayerPrefs.SetInt("end_num", num);
-            ending[num].GetComponentInChildren<Text>().color = red;
             ending[old_end].GetComponentInChildren<Text>().color = black;
+            ending[num].GetComponentInChildren<Text>().color = red;
             old_end = num;
         }
 

@@ -58,6 +58,8 @@ public class lan_sel : MonoBehaviour
         if (lan != -1)
         {
             SceneManager.LoadScene("Welcome");
+            // The saved choice stays; the device language is only detected on the first launch.
+            return;
         }
         // Starts with the device language; any other language falls back to English (1).
         if (Application.systemLanguage == (SystemLanguage)SystemLanguage.English)

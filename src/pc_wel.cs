@@ -41,15 +41,15 @@ public class pc_wel : MonoBehaviour {
         p_name = input_name.text;
 
 
-        // Only requires an @ past the first character; MailAddress throws on other malformed
-        // input.
-        if (p_mail.IndexOf('@') > 0)
+        // Requires an @ past the first character and an address that MailAddress can read.
+        if (p_mail.IndexOf('@') > 0 && MailAddress.TryCreate(p_mail, out _))
         {
             SceneManager.LoadScene("loading", LoadSceneMode.Additive);
             // The name is saved before any send, so it persists even if sending fails.
             PlayerPrefs.SetString("player_name", p_name);
-			// Mail objects are fields, so a second call adds another recipient to To each time.
+			// Mail objects are fields, so To is cleared before each call adds its recipient.
 			mail2.From = new MailAddress("postmaster@YOUR_MAILGUN_DOMAIN");
+			mail2.To.Clear();
 			mail2.To.Add("owner@studio.example");
 			
 			
@@ -58,7 +58,7 @@ public class pc_wel : MonoBehaviour {
 			
             mail2.Subject = "New User Flight Simulator" + topic;
 			mail2.Body = p_mail+ " " +p_name+ "  "+ Application.systemLanguage+ "  "+ PlayerPrefs.GetString("lan_name");
-			smtp2.Credentials = new System.Net.NetworkCredential("postmaster@YOUR_MAILGUN_DOMAIN","YOUR_MAILGUN_SMTP_PASSWORD");
+			smtp2.Credentials = new System.Net.NetworkCredential(System.Environment.GetEnvironmentVariable("SMTP_USER"), System.Environment.GetEnvironmentVariable("SMTP_PASSWORD"));
 
 			
 			smtp2.EnableSsl = true;
@@ -68,6 +68,7 @@ public class pc_wel : MonoBehaviour {
 
             mail3.From = new MailAddress("postmaster@YOUR_MAILGUN_DOMAIN");
             // The welcome mail goes to the address the player typed.
+            mail3.To.Clear();
             mail3.To.Add(p_mail);
 
 
@@ -77,7 +78,7 @@ public class pc_wel : MonoBehaviour {
             mail3.Subject = "Welcome to 2d flight simulator";
             mail3.Body = "Dear " + p_name + ",\nThank you for downloading 2d flight simulator, this mail is to confirm that you are properly registered. Please do not reply. In case that you have some issues please write to support@studio.example.\nThanks, and best regards,\nSam";
 
-            smtp3.Credentials = new System.Net.NetworkCredential("postmaster@YOUR_MAILGUN_DOMAIN", "YOUR_MAILGUN_SMTP_PASSWORD");
+            smtp3.Credentials = new System.Net.NetworkCredential(System.Environment.GetEnvironmentVariable("SMTP_USER"), System.Environment.GetEnvironmentVariable("SMTP_PASSWORD"));
 
 
             smtp3.EnableSsl = true;

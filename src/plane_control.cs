@@ -322,15 +322,6 @@ public class plane_control : MonoBehaviour
         else {
             alt_txt.text = "--- ft";
         }
-        if (!tren && height < 500)
-        {
-            alert.text = Translate.tran(23); //"LANDING GEAR";
-            // Time.deltaTime is below 1, so the int cast is 0 and these alert deductions take no
-            // xp.
-            money -= (int)Time.deltaTime;
-            source.clip = au[2];
-            source.Play();
-        }
         if (tren)
         {
             pc_ldgear.color = green;
@@ -373,6 +364,15 @@ public class plane_control : MonoBehaviour
             spd_txt.color = white;
             alert.text = "";
             source.Stop();
+        }
+        if (!tren && height < 500)
+        {
+            alert.text = Translate.tran(23); //"LANDING GEAR";
+            // Time.deltaTime is below 1, so the int cast is 0 and these alert deductions take no
+            // xp.
+            money -= (int)Time.deltaTime;
+            source.clip = au[2];
+            source.Play();
         }
         if (movementSpeed * 10 > 350)
         {
@@ -589,13 +589,6 @@ public class plane_control : MonoBehaviour
         else {
             alt_txt.text = "--- ft";
         }
-        if (!tren && height < 500)
-        {
-            alert.text = Translate.tran(23); //"LANDING GEAR";
-            money -= (int)Time.deltaTime;
-            source.clip = au[2];
-            source.Play();
-        }
         if (tren)
         {
             Land_gear_txt.color = green;
@@ -634,6 +627,13 @@ public class plane_control : MonoBehaviour
             spd_txt.color = white;
             alert.text = "";
             source.Stop();
+        }
+        if (!tren && height < 500)
+        {
+            alert.text = Translate.tran(23); //"LANDING GEAR";
+            money -= (int)Time.deltaTime;
+            source.clip = au[2];
+            source.Play();
         }
         if (movementSpeed * 10 > 350)
         {
@@ -678,6 +678,10 @@ public class plane_control : MonoBehaviour
     }
     private void Crash()
     {
+        // Like End, a crash counts once, and a flight that has already ended can't crash.
+        if (choque)
+            return;
+        choque = true;
         // A crash wipes all xp, not just this flight's.
         money = 0;
         Debug.Log("crash");
@@ -717,7 +721,8 @@ public class plane_control : MonoBehaviour
     IEnumerator End()
     {
         Debug.Log("final" + choque);
-        // choque guards against the collision and the trigger both starting this and paying twice.
+        // choque guards against the collision and the trigger both starting this and paying twice,
+        // and against paying after a crash.
         if (!choque)
         {
             
@@ -747,7 +752,8 @@ public class plane_control : MonoBehaviour
             transform.position = r_obj.transform.position;
             money -= 20;
         }
-        if (colision.tag == "Pista")
+        // With the gear up the runway's collider crashes the plane, so its trigger pays nothing.
+        if (colision.tag == "Pista" && tren)
         {
             StartCoroutine(End());
             Debug.Log("pista");

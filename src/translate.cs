@@ -120,7 +120,7 @@ public class translate : MonoBehaviour
         trans[32, 7] = "控制";
         trans[33, 7] = " - 向下箭头：降序平面。";
         trans[34, 7] = " - 向上箭头：爬上飞机。";
-        trans[35, 7] = " - 女：提高速度。";
+        trans[35, 7] = " - W：提高速度。";
         trans[36, 7] = " -  S：降低速度。";
         trans[37, 7] = " -  G：收回/部署齿轮。";
         trans[38, 7] = " -  F：收回/部署襟翼。";
@@ -267,7 +267,7 @@ public class translate : MonoBehaviour
         trans[35, 6] = "- W: Увеличить скорость.";
         trans[36, 6] = "- S: Уменьшить скорость.";
         trans[37, 6] = "- G: Убрать/Развернуть снаряжение.";
-        trans[38, 6] = "Убрать / развернуть закрылки.";
+        trans[38, 6] = "- F: Убрать / развернуть закрылки.";
         trans[39, 6] = "- B: Быстрый тормоз";
         trans[40, 6] = "Измени его по-своему";
         trans[41, 6] = "громкость";
@@ -280,6 +280,7 @@ public class translate : MonoBehaviour
         //italiano
 
         trans[1, 5] = "Benvenuto";
+        trans[2, 5] = "Registrati!";
         trans[3, 5] = "Scrivi il tuo nome";
         trans[4, 5] = "Inserisci testo...";
         trans[5, 5] = "Scrivi la tua email";
@@ -287,9 +288,11 @@ public class translate : MonoBehaviour
         trans[7, 5] = "Puoi controllare la nostra normativa sulla privacy e i termini di servizio facendo clic qui";
         trans[8, 5] = "Gioca";
         trans[9, 5] = "Changelog della Versione";
+        trans[10, 5] = "Crediti";
         trans[11, 5] = "Impostazioni";
         trans[12, 5] = "Chiudi";
         trans[13, 5] = "simulatore di volo 2d";
+        trans[14, 5] = "Scegli il tuo volo!";
         trans[15, 5] = "Partenza";
         trans[16, 5] = "Arrivo";
         trans[17, 5] = "Avanza";
@@ -297,9 +300,12 @@ public class translate : MonoBehaviour
         trans[19, 5] = "Indietro";
         trans[20, 5] = "Volo!";
         trans[21, 5] = "Scegli il tuo aereo";
+        trans[22, 5] = "Aerofreni";
         trans[23, 5] = "Carrello di atterraggio";
+        trans[24, 5] = "Flap";
         trans[25, 5] = "+ Velocità";
         trans[26, 5] = "- Velocità";
+        trans[27, 5] = "Invertitore";
         trans[28, 5] = "Velocità";
         trans[29, 5] = "dest.";
         trans[30, 5] = "Questo è tutto!";
@@ -445,21 +451,21 @@ public class translate : MonoBehaviour
         trans[22, 9] = "Frens";
         trans[23, 9] = "Tren d'aterratge";
         trans[24, 9] = "Flaps";
-        trans[25, 9] = "Velocitat";
-        trans[26, 9] = "velocitat";
+        trans[25, 9] = "+Velocitat";
+        trans[26, 9] = "-Velocitat";
         trans[27, 9] = "Reverses";
         trans[28, 9] = "Velocitat";
         trans[29, 9] = "destinació";
         trans[30, 9] = "Això és tot!";
         trans[31, 9] = "Final del vol";
         trans[32, 9] = "Controls";
-        trans[33, 9] = "descendre l'avió";
-        trans[34, 9] = "ascendre l'avió";
-        trans[35, 9] = "augmentar la velocitat";
-        trans[36, 9] = "disminuir la velocitat";
-        trans[37, 9] = "treure/desar Gear";
-        trans[38, 9] = "treure/desar Flaps";
-        trans[39, 9] = "fre de velocitat";
+        trans[33, 9] = "- Fletxa avall: descendre l'avió";
+        trans[34, 9] = "- Fletxa amunt: ascendre l'avió";
+        trans[35, 9] = "- W: augmentar la velocitat";
+        trans[36, 9] = "- S: disminuir la velocitat";
+        trans[37, 9] = "- G: treure/desar Gear";
+        trans[38, 9] = "- F: treure/desar Flaps";
+        trans[39, 9] = "- B: fre de velocitat";
         trans[40, 9] = "Canvia-ho";
         trans[41, 9] = "Volum";
         trans[42, 9] = "Suport";

@@ -19,6 +19,7 @@ public class ChoiceTests
         host.Press("acaba", 1);
         Assert.Equal(-1, PlayerPrefs.GetInt("end_num", -1));
         host.Press("empieza", 2);
+        host.Press("empieza", 2);
         Assert.True(choice.ending[1].activeSelf);
         Assert.False(choice.ending[2].activeSelf);
         Assert.Equal(2, PlayerPrefs.GetInt("stg_num"));
@@ -26,6 +27,9 @@ public class ChoiceTests
         host.Press("acaba", 3);
         Assert.True(choice.cont.activeSelf);
         Assert.Equal(3, PlayerPrefs.GetInt("end_num"));
+        host.Press("empieza", 3);
+        Assert.False(choice.cont.activeSelf);
+        host.Press("acaba", 2);
         host.Press("Question");
         Assert.Equal(new[] { "choose_fly", "question" }, Game.Loaded());
         Assert.Contains("component: " + File.ReadAllText("airports.txt"), host.Show());

@@ -10,6 +10,9 @@ public class FlightTests
     {
         var host = Game.Fly();
         Assert.Contains("alt_txt: --- ft", host.Show());
+        host.Hold(KeyCode.G, 1);
+        Assert.Contains("alert: Landing gear", host.Show());
+        host.Hold(KeyCode.G, 1);
         Game.TakeOff(host);
         string hud = host.Show();
         Assert.Matches(@"alt_txt: [1-9]\d*00ft", hud);
@@ -33,9 +36,15 @@ public class FlightTests
     public void RunwayTouchWithGearUpCrashes()
     {
         var host = Game.Fly(xp: 100);
+        // A runway trigger beside its collider pays nothing with the gear up.
+        var trigger = host.Find<end_map>().gameObject.AddComponent<Collider2D>();
+        trigger.size = new Vector2(200, 1.2f);
+        trigger.offset = new Vector2(0, -2.5f);
+        trigger.isTrigger = true;
         Game.TakeOff(host);
         host.Hold(KeyCode.G, 1);
         Game.Land(host);
+        host.Wait(60);
         Assert.Equal(0, PlayerPrefs.GetInt("money"));
         Assert.Equal(1, PlayerPrefs.GetInt("crash"));
         Assert.Contains("end", Game.Loaded());

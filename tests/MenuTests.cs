@@ -32,6 +32,8 @@ public class MenuTests
         PlayerPrefs.SetInt("language", 2);
         saved.Start();
         Assert.Equal(new[] { "pc_wel" }, Game.Loaded());
+        Assert.Equal(2, PlayerPrefs.GetInt("language"));
+        Assert.Equal("Spanish", PlayerPrefs.GetString("lan_name"));
     }
 
     [Fact]

@@ -33,11 +33,14 @@ public class RegistrationTests
         Assert.Contains("url: http://studio.example/cond.html", host.Show());
 
         host.Type("input_name", "Ana");
-        host.Type("input_mail", "ana.example.org");
-        host.Press("SendEmails");
-        Assert.Equal("Please Provide a valid Mail Adress", host.Find<InputField>("input_mail").text);
-        Assert.Empty(server.mails);
-        Assert.Equal(new[] { "pc_wel" }, Game.Loaded());
+        foreach (string wrong in new[] { "ana.example.org", "ana@example..org" })
+        {
+            host.Type("input_mail", wrong);
+            host.Press("SendEmails");
+            Assert.Equal("Please Provide a valid Mail Adress", host.Find<InputField>("input_mail").text);
+            Assert.Empty(server.mails);
+            Assert.Equal(new[] { "pc_wel" }, Game.Loaded());
+        }
 
         host.Type("input_mail", "ana@example.org");
         host.Press("SendEmails");
