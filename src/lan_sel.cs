@@ -62,48 +62,48 @@ public class lan_sel : MonoBehaviour
             return;
         }
         // Starts with the device language; any other language falls back to English (1).
-        if (Application.systemLanguage == (SystemLanguage)SystemLanguage.English)
+        if (Application.systemLanguage == SystemLanguage.English)
         {
             lan = 1;
             name[lan] = "English";
         }
 
-        else if (Application.systemLanguage == (SystemLanguage)SystemLanguage.Spanish)
+        else if (Application.systemLanguage == SystemLanguage.Spanish)
         {
             lan = 2;
             name[lan] = "Spanish";
         }
-        else if (Application.systemLanguage == (SystemLanguage)SystemLanguage.French)
+        else if (Application.systemLanguage == SystemLanguage.French)
         {
             lan = 3;
-            name[lan] = "French"; ;
+            name[lan] = "French";
         }
-        else if (Application.systemLanguage == (SystemLanguage)SystemLanguage.German)
+        else if (Application.systemLanguage == SystemLanguage.German)
         {
             lan = 4;
             name[lan] = "German";
         }
-        else if (Application.systemLanguage == (SystemLanguage)SystemLanguage.Italian)
+        else if (Application.systemLanguage == SystemLanguage.Italian)
         {
             lan = 5;
             name[lan] = "Italian";
         }
-        else if (Application.systemLanguage == (SystemLanguage)SystemLanguage.Russian)
+        else if (Application.systemLanguage == SystemLanguage.Russian)
         {
             lan = 6;
             name[lan] = "Russian";
         }
-        else if (Application.systemLanguage == (SystemLanguage)SystemLanguage.Chinese)
+        else if (Application.systemLanguage == SystemLanguage.Chinese)
         {
             lan = 7;
             name[lan] = "Chinese";
         }
-        else if (Application.systemLanguage == (SystemLanguage)SystemLanguage.Portuguese)
+        else if (Application.systemLanguage == SystemLanguage.Portuguese)
         {
             lan = 8;
             name[lan] = "Portuguese";
         }
-        else if (Application.systemLanguage == (SystemLanguage)SystemLanguage.Catalan)
+        else if (Application.systemLanguage == SystemLanguage.Catalan)
         {
             lan = 9;
             name[lan] = "Catalan";

@@ -33,7 +33,7 @@ public class plane_select : MonoBehaviour
 
         // Each 150 of money unlocks one more plane; for example 320 money gives num 2, so planes 0
         // to 2 are shown.
-        num = ((int)money / (int)plane_dif);
+        num = money / (int)plane_dif;
 
 
         // Only a lite value of 1 shows every unlocked plane; any other value shows only the first
