@@ -515,8 +515,8 @@ public class plane_control : MonoBehaviour
         {
             // In flight, velocity is set directly along the pitch angle with magnitude
             // movementSpeed, so gravity only affects the takeoff roll.
-            float x = movementSpeed * Mathf.Cos((angulo * 3.1415927f) / 180);
-            float y = movementSpeed * Mathf.Sin((angulo * 3.1415927f) / 180);
+            float x = movementSpeed * Mathf.Cos((angulo * Mathf.PI) / 180);
+            float y = movementSpeed * Mathf.Sin((angulo * Mathf.PI) / 180);
 
             velocity += new Vector3(x, y);
             rb.velocity = new Vector2(x, y);
